@@ -1,0 +1,23 @@
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+
+namespace Tests {
+    static class Files {
+        public static string Temporary(string extension) => Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + extension);
+
+        public static string Document(params string[] pages) {
+            string path = Temporary(".txt");
+            File.WriteAllText(path, string.Join("\f", pages));
+            return path;
+        }
+
+        static readonly XNamespace svg = "http://www.w3.org/2000/svg";
+
+        /// <summary>The pages of an SVG file, each as its elements below the page group.</summary>
+        public static XElement[] Pages(string path) =>
+            XDocument.Load(path).Root.Elements(svg + "g").Where(g => (string) g.Attribute("class") == "page").ToArray();
+
+        public static string[] Texts(XElement page) => page.Descendants(svg + "text").Select(t => t.Value).ToArray();
+    }
+}
