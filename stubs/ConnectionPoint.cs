@@ -68,7 +68,7 @@ namespace Stubs {
             return S_OK;
         }
 
-        // The block lives as long as its server, which hands it out again after the last release.
+        // The count is kept but the block is never freed: the server hands it out again after the last release.
         static int AddRef(IntPtr self) {
             ConnectionPoint point = From(self);
             lock (point.sinks) return ++point.references;
