@@ -46,9 +46,11 @@ namespace Stubs {
         /// <summary>A new COM wrapper around the connection point, as FindConnectionPoint hands out.</summary>
         public IConnectionPoint ComObject => (IConnectionPoint) Marshal.GetObjectForIUnknown(pointer);
 
-        /// <summary>The advised sinks, in the order they were advised.</summary>
-        public T[] Sinks<T>() {
-            lock (sinks) return sinks.OrderBy(s => s.Key).Select(s => (T) s.Value).ToArray();
+        /// <summary>Raises an event: calls each advised sink, in the order they were advised.</summary>
+        public void Raise<T>(Action<T> call) {
+            T[] advised;
+            lock (sinks) advised = sinks.OrderBy(s => s.Key).Select(s => (T) s.Value).ToArray();
+            foreach (T sink in advised) call(sink);
         }
 
         static IntPtr MakeVtable() {

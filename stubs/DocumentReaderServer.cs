@@ -62,7 +62,7 @@ namespace Stubs {
 
         public void StartParse() {
             if (pages == null) {
-                foreach (var sink in parseEvents.Sinks<_INorteDexEvents>()) sink.OnError(NoDocument);
+                parseEvents.Raise<_INorteDexEvents>(sink => sink.OnError(NoDocument));
                 return;
             }
             StopParse();
@@ -74,12 +74,13 @@ namespace Stubs {
                     running.WaitOne();
                     if (stopped) return;
                     short cancel = 0;
-                    foreach (var sink in parseEvents.Sinks<_INorteDexEvents>()) sink.OnProgressParsePage(page);
-                    foreach (var sink in parseEvents.Sinks<_INorteDexEvents>()) sink.OnCompleteParsePage();
-                    foreach (var sink in parseEvents.Sinks<_INorteDexEvents>()) sink.OnProgressParseFile(page + 1, (page + 1) * 100 / document.Length, ref cancel);
+                    parseEvents.Raise<_INorteDexEvents>(sink => sink.OnProgressParsePage(page));
+                    parseEvents.Raise<_INorteDexEvents>(sink => sink.OnCompleteParsePage());
+                    int done = page + 1;
+                    parseEvents.Raise<_INorteDexEvents>(sink => sink.OnProgressParseFile(done, done * 100 / document.Length, ref cancel));
                     if (cancel != 0) return;
                 }
-                foreach (var sink in parseEvents.Sinks<_INorteDexEvents>()) sink.OnCompleteParseFile();
+                parseEvents.Raise<_INorteDexEvents>(sink => sink.OnCompleteParseFile());
             });
             parse.Start();
         }
@@ -103,11 +104,12 @@ namespace Stubs {
             for (int i = 0; i < lines.Length; i++) {
                 renderer.CommandDrawText(lines[i], 0, i * CellHeight, lines[i].Length * CellWidth, CellHeight, CellHeight * 3 / 4);
                 short cancel = 0;
-                foreach (var sink in converterEvents.Sinks<_INorteDexConverterEvents>()) sink.OnProgress(i + 1, (i + 1) * 100 / lines.Length);
-                foreach (var sink in converterEvents.Sinks<_INorteDexConverterEvents>()) sink.OnProgressEx(i + 1, (i + 1) * 100 / lines.Length, ref cancel);
+                int done = i + 1, percent = done * 100 / lines.Length;
+                converterEvents.Raise<_INorteDexConverterEvents>(sink => sink.OnProgress(done, percent));
+                converterEvents.Raise<_INorteDexConverterEvents>(sink => sink.OnProgressEx(done, percent, ref cancel));
                 if (cancel != 0) return;
             }
-            foreach (var sink in converterEvents.Sinks<_INorteDexConverterEvents>()) sink.OnCompletePage();
+            converterEvents.Raise<_INorteDexConverterEvents>(sink => sink.OnCompletePage());
         }
 
         /// <summary>There is no device here: the page is only checked.</summary>

@@ -21,7 +21,8 @@ namespace Stubs {
         readonly Dictionary<string, string>[] settings = new Dictionary<string, string>[6];
         readonly StringBuilder path = new StringBuilder();
         double currentX, currentY, startX, startY;
-        double[] transform = { 1, 0, 0, 1, 0, 0 };
+        static readonly double[] identity = { 1, 0, 0, 1, 0, 0 };
+        double[] transform = identity;
         double[] commandParams = new double[5];
         uint commandFlags;
         readonly Hashtable additionalParams = new Hashtable();
@@ -47,6 +48,9 @@ namespace Stubs {
             pageHeights.Add(0);
         }
 
+        /// <summary>The page being drawn: the one NewPage started last.</summary>
+        StringBuilder Page => pages[pages.Count - 1];
+
         void Set(int kind, string xml) => settings[kind] = XElement.Parse(xml).Attributes().ToDictionary(a => a.Name.LocalName, a => a.Value);
 
         public void SetPen(string bsXML) => Set(0, bsXML);
@@ -63,12 +67,11 @@ namespace Stubs {
             var all = new Dictionary<string, string>();
             foreach (var kind in settings.Where(s => s != null))
                 foreach (var attribute in kind) all[attribute.Key] = attribute.Value;
-            if (!transform.SequenceEqual(new double[] { 1, 0, 0, 1, 0, 0 }))
+            if (!transform.SequenceEqual(identity))
                 all["transform"] = Invariant($"matrix({string.Join(" ", transform.Select(v => Invariant($"{v}")))})");
-            var page = pages[pages.Count - 1];
-            page.Append('<').Append(element).Append(attributes);
-            foreach (var attribute in all) page.Append($" {attribute.Key}=\"{SecurityElement.Escape(attribute.Value)}\"");
-            page.Append(content == null ? "/>\n" : $">{SecurityElement.Escape(content)}</{element}>\n");
+            Page.Append('<').Append(element).Append(attributes);
+            foreach (var attribute in all) Page.Append($" {attribute.Key}=\"{SecurityElement.Escape(attribute.Value)}\"");
+            Page.Append(content == null ? "/>\n" : $">{SecurityElement.Escape(content)}</{element}>\n");
             pageHeights[pages.Count - 1] = Math.Max(pageHeights[pages.Count - 1], bottom);
         }
 
@@ -82,8 +85,8 @@ namespace Stubs {
         public void CommandDrawTextEx(string bsUnicodeText, string bsGidText, string bsSourceCodeText, double fX, double fY, double fWidth, double fHeight, double fBaseLineOffset, uint lFlags) =>
             CommandDrawText(bsUnicodeText, fX, fY, fWidth, fHeight, fBaseLineOffset);
 
-        public void BeginCommand(uint lType) => pages[pages.Count - 1].Append($"<g class=\"command{lType}\">\n");
-        public void EndCommand(uint lType) => pages[pages.Count - 1].Append("</g>\n");
+        public void BeginCommand(uint lType) => Page.Append($"<g class=\"command{lType}\">\n");
+        public void EndCommand(uint lType) => Page.Append("</g>\n");
 
         void AddToPath(string command, double x, double y) {
             path.Append(Invariant($"{command} {x} {y} "));
@@ -195,7 +198,7 @@ namespace Stubs {
             pdF = transform[5];
         }
 
-        public void ResetTransform() => SetTransform(1, 0, 0, 1, 0, 0);
+        public void ResetTransform() => transform = identity;
 
         public void SetAdditionalParam(string ParamName, object ParamValue) => additionalParams[ParamName] = ParamValue;
         public void GetAdditionalParam(string ParamName, out object ParamValue) => ParamValue = additionalParams[ParamName];
