@@ -1,10 +1,19 @@
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
+using TalbeRix;
 
 namespace Tests {
     static class Files {
         public static string Temporary(string extension) => Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + extension);
+
+        /// <summary>A converter opened on a new SVG file.</summary>
+        public static CSVGConverter Converter(out string file) {
+            CSVGConverter converter = new CSVGConverter();
+            file = Temporary(".svg");
+            converter.OpenFile(file);
+            return converter;
+        }
 
         public static string Document(params string[] pages) {
             string path = Temporary(".txt");

@@ -103,9 +103,7 @@ namespace Tests {
         [Fact]
         public void DrawsReadsAndPrintsPages() {
             CNorteDex reader = Open("first\nlines", "second");
-            CSVGConverter converter = new CSVGConverter();
-            string file = Files.Temporary(".svg");
-            converter.OpenFile(file);
+            CSVGConverter converter = Files.Converter(out string file);
             for (int page = 0; page < reader.GetPageCount(); page++) reader.DrawPage(page, converter);
             converter.CloseFile();
 
@@ -137,9 +135,7 @@ namespace Tests {
             events.OnProgress += (line, percent) => seen.Add($"{line} {percent}%");
             events.OnProgressEx += (int line, int percent, ref short stop) => stop = (short) (line == 2 && seen.Contains("stop") ? 1 : 0);
             events.OnCompletePage += () => seen.Add("complete");
-            CSVGConverter converter = new CSVGConverter();
-            string file = Files.Temporary(".svg");
-            converter.OpenFile(file);
+            CSVGConverter converter = Files.Converter(out string file);
             reader.DrawPage(0, converter);
             Assert.Equal(new[] { "1 25%", "2 50%", "3 75%", "4 100%", "complete" }, seen);
 

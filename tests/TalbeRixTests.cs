@@ -13,9 +13,7 @@ namespace Tests {
         public TalbeRixTests() => ComServers.Register();
 
         static (CSVGConverter converter, string file) Open() {
-            CSVGConverter converter = new CSVGConverter();
-            string file = Files.Temporary(".svg");
-            converter.OpenFile(file);
+            CSVGConverter converter = Files.Converter(out string file);
             converter.NewPage();
             return (converter, file);
         }
@@ -118,9 +116,7 @@ namespace Tests {
 
         [Fact]
         public void DrawsThroughRenderer() {
-            CSVGConverter converter = new CSVGConverter();
-            string file = Files.Temporary(".svg");
-            converter.OpenFile(file);
+            CSVGConverter converter = Files.Converter(out string file);
             IAVSRenderer renderer = converter;
             renderer.NewPage();
             renderer.SetTransform(1, 0, 0, 1, 10, 20);
