@@ -162,8 +162,8 @@ namespace NorteDex
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("69CD4F40-BF08-11DE-8A39-0800200C9A66")]
     [System.Runtime.InteropServices.ComSourceInterfacesAttribute("NorteDex._INorteDexEvents\0\0")]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(2)))]
-    [System.Runtime.InteropServices.ClassInterfaceAttribute(((short)(0)))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
+    [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
     public partial class CNorteDexClass : INorteDex, CNorteDex, _INorteDexEvents_Event
     {
         /// <summary>
