@@ -19,10 +19,8 @@ namespace NorteDex
         /// </summary>
         void Init()
         {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint pCP = null;
             Guid tmpGUID = new Guid("AE195A70-F231-11DE-8A39-0800200C9A66");
-            m_ConnectionPointContainer.FindConnectionPoint(ref tmpGUID, out pCP);
-            m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)pCP;
+            m_ConnectionPointContainer.FindConnectionPoint(ref tmpGUID, out m_ConnectionPoint);
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 

@@ -17,10 +17,8 @@ namespace TalbeRix
         /// </summary>
         private void Init()
         {
-            IConnectionPoint ppCP = null;
             Guid riid = new Guid("8C6949B0-EEC9-45A8-AA70-B832204A423F");
-            m_ConnectionPointContainer.FindConnectionPoint(ref riid, out ppCP);
-            m_ConnectionPoint = (IConnectionPoint) ppCP;
+            m_ConnectionPointContainer.FindConnectionPoint(ref riid, out m_ConnectionPoint);
             m_aEventSinkHelpers = new ArrayList();
         }
 

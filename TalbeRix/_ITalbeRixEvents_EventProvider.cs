@@ -17,10 +17,8 @@ namespace TalbeRix
         /// </summary>
         private void Init()
         {
-            IConnectionPoint ppCP = null;
             Guid riid = new Guid("34EC371F-3F73-4A40-B8A6-FD21B9C3E789");
-            m_ConnectionPointContainer.FindConnectionPoint(ref riid, out ppCP);
-            m_ConnectionPoint = (IConnectionPoint) ppCP;
+            m_ConnectionPointContainer.FindConnectionPoint(ref riid, out m_ConnectionPoint);
             m_aEventSinkHelpers = new ArrayList();
         }
 
