@@ -23,15 +23,13 @@ namespace NorteDex
         public int m_dwCookie;
         
         /// <summary>
-        /// The return inside the null check has no effect because nothing follows the call. A
-        /// handler that throws lets its exception travel back through the COM callback.
+        /// A handler that throws lets its exception travel back through the COM callback.
         /// </summary>
         public void OnProgress(int a, int b)
         {
-            if ((m_OnProgressDelegate != null))
+            if (m_OnProgressDelegate != null)
             {
                 m_OnProgressDelegate(a, b);
-                return;
             }
         }
         
@@ -41,19 +39,17 @@ namespace NorteDex
         /// </summary>
         public void OnProgressEx(int a, int b, ref short c)
         {
-            if ((m_OnProgressExDelegate != null))
+            if (m_OnProgressExDelegate != null)
             {
                 m_OnProgressExDelegate(a, b, ref c);
-                return;
             }
         }
         
         public void OnCompletePage()
         {
-            if ((m_OnCompletePageDelegate != null))
+            if (m_OnCompletePageDelegate != null)
             {
                 m_OnCompletePageDelegate();
-                return;
             }
         }
         
@@ -97,19 +93,17 @@ namespace NorteDex
         
         public void OnError(int a)
         {
-            if ((m_OnErrorDelegate != null))
+            if (m_OnErrorDelegate != null)
             {
                 m_OnErrorDelegate(a);
-                return;
             }
         }
         
         public void OnCompleteParseFile()
         {
-            if ((m_OnCompleteParseFileDelegate != null))
+            if (m_OnCompleteParseFileDelegate != null)
             {
                 m_OnCompleteParseFileDelegate();
-                return;
             }
         }
         
@@ -119,28 +113,25 @@ namespace NorteDex
         /// </summary>
         public void OnProgressParseFile(int a, int b, ref short c)
         {
-            if ((m_OnProgressParseFileDelegate != null))
+            if (m_OnProgressParseFileDelegate != null)
             {
                 m_OnProgressParseFileDelegate(a, b, ref c);
-                return;
             }
         }
         
         public void OnProgressParsePage(int a)
         {
-            if ((m_OnProgressParsePageDelegate != null))
+            if (m_OnProgressParsePageDelegate != null)
             {
                 m_OnProgressParsePageDelegate(a);
-                return;
             }
         }
         
         public void OnCompleteParsePage()
         {
-            if ((m_OnCompleteParsePageDelegate != null))
+            if (m_OnCompleteParsePageDelegate != null)
             {
                 m_OnCompleteParsePageDelegate();
-                return;
             }
         }
         
